@@ -18,7 +18,7 @@ public class BombPickup : MonoBehaviour {
 		if(other.tag.Equals("Player")){
 			// PlayClipAtPoint uses a temporary source, so the sound survives the destroy below.
 			AudioSource.PlayClipAtPoint(pickupClip, transform.position);
-			other.GetComponent<LayBombs>().bombCount++;
+			other.GetComponent<Player>().grenadeCount++;
 			Destroy(transform.root.gameObject);
 		}else if(other.tag.Equals("ground") && !landed){
 			anim.SetTrigger("Land");

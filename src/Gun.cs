@@ -16,7 +16,7 @@ public class Gun : MonoBehaviour
     #endregion
     #region private member
     private bool isFired;
-    private PlayerControl playerCtrl;
+    private Player playerCtrl;
     private Animator anim;
     private float coolDown;
     #endregion
@@ -24,7 +24,7 @@ public class Gun : MonoBehaviour
     void Awake ()
     {
         anim = transform.root.gameObject.GetComponent<Animator> ();
-        playerCtrl = transform.root.GetComponent<PlayerControl> ();
+        playerCtrl = transform.root.GetComponent<Player> ();
         // Static events deliver every button press, so the handlers filter by name.
         EasyButton.On_ButtonDown += new EasyButton.ButtonDownHandler (On_ButtonDown);
         EasyButton.On_ButtonUp += new EasyButton.ButtonUpHandler (On_ButtonUp);

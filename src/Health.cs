@@ -119,7 +119,7 @@ public class Health : MonoBehaviour {
 			bExplo = ObjectManager.instance.GetBloodExplosion();
 			bExplo.transform.position = new Vector3(transform.position.x , transform.position.y + 2.5f,transform.position.z);
 
-			Invoke ("RecycleBloodEplo",2);
+			Invoke ("RecycleBlood",2);
 
 
 			GameObject my = ObjectManager.instance.GetExplode();

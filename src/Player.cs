@@ -65,6 +65,8 @@ public class Player : MonoBehaviour
 
 	public AudioSource lifePickSound;
 
+    public AudioSource tauntSound;
+
     public States currentState = States.idle;
 
     private States prevState;
@@ -253,6 +255,15 @@ public class Player : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
         inputState = 0;
         inFight = false;
+    }
+
+    /// <summary>
+    /// Score starts this each time the score changes.
+    /// </summary>
+    public IEnumerator Taunt()
+    {
+        tauntSound.Play();
+        yield return null;
     }
 
 	// Update is called once per frame

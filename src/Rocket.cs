@@ -90,14 +90,14 @@ public class Rocket : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D col){
 		if (col.tag == "Enemy") {
-			col.gameObject.GetComponent<Enemy>().Hurt();
+			col.gameObject.GetComponent<Health>().Hurt();
 			OnExplode();
 			ObjectManager.instance.RecycleRocket (gameObject);
 		} else if (col.tag == "Zombie" || col.tag == "ZombieHead" || col.tag == "Drum") {
 			OnExplode();
 		} else if(col.tag=="BombPickup") {
 			// A bomb pickup is destroyed from its root instead of being returned to the pool.
-			col.gameObject.GetComponent<Bomb>().Explode();
+			col.gameObject.GetComponent<Drum>().Explode();
 			Destroy(col.transform.root.gameObject);
 			Destroy(gameObject);
 		} else if(col.tag == "Bound") {

@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class Score : MonoBehaviour {
 	public int score;			//The player's score.
-	private PlayerControl playerControl;
+	private Player playerControl;
 	private int previousScore;
 	
 	void Awake(){
 		// Needs an object tagged Player with PlayerControl when the scene wakes.
-		playerControl = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerControl>();
+		playerControl = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
 	}
 	
 	

@@ -36,7 +36,7 @@ public class Weapon : MonoBehaviour {
 	/// </summary>
 	private int[] bulletNumListConst = new int[]{-10, 48, -10, -10, 12 , 12, 12 };
 	private bool isFired;
-	PlayerControl playerCtrl;
+	Player playerCtrl;
 
 	Animator anim;
 	float coolDown;

@@ -1,0 +1,44 @@
+// Stand-in for UnityEngine's Quaternion (a plain engine, no renderer): a rotation kept as x y z w.
+namespace UnityEngine
+{
+    public struct Quaternion
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+
+        public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+
+        // Degrees; rotates about z, then x, then y.
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            return Axis(0f, 1f, 0f, y) * Axis(1f, 0f, 0f, x) * Axis(0f, 0f, 1f, z);
+        }
+
+        public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
+
+        static Quaternion Axis(float ax, float ay, float az, float degrees)
+        {
+            double half = degrees * Mathf.Deg2Rad * 0.5;
+            float s = (float)System.Math.Sin(half);
+            return new Quaternion(ax * s, ay * s, az * s, (float)System.Math.Cos(half));
+        }
+
+        public static Quaternion operator *(Quaternion a, Quaternion b)
+        {
+            return new Quaternion(
+                a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+                a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
+                a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
+                a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
+        }
+    }
+}
