@@ -12,8 +12,8 @@ public class Remover : MonoBehaviour {
 	void OnTriggerEnter2D (Collider2D col){
 		if (col.gameObject.tag == "Player") {
 			// Camera follow is stopped before the player is destroyed so nothing keeps tracking a
-			// missing target.
-			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<CameraFollow>().enabled = false;
+			// missing target. CameraShake moved it to the camera's parent.
+			GameObject.FindGameObjectWithTag ("MainCamera").transform.parent.GetComponent<CameraFollow>().enabled = false;
 			if (GameObject.FindGameObjectWithTag ("HealthBar").activeSelf) {
 				GameObject.FindGameObjectWithTag ("HealthBar").SetActive(false);
 			}

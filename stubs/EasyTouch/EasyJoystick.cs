@@ -19,7 +19,7 @@ public static class EasyJoystick
 
     public static void EndMove()
     {
-        MovingJoystick move = new MovingJoystick { joystickValue = Vector2.zero };
+        MovingJoystick move = new MovingJoystick { joystickValue = new Vector2(0f, 0f) };
         if (On_JoystickMoveEnd != null)
             foreach (JoystickMoveEndHandler h in On_JoystickMoveEnd.GetInvocationList())
                 EasyTouchEvents.Call(() => h(move));

@@ -5,6 +5,6 @@ namespace UnityEngine
     {
         public float length = 1f;
 
-        public AnimationClip(string name) { this.name = name; }
+        internal AnimationClip(string name) { this.name = name; }
     }
 }

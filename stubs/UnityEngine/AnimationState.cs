@@ -6,6 +6,6 @@ namespace UnityEngine
         public float speed = 1f;
         public AnimationClip clip;
 
-        public AnimationState(string name) { clip = new AnimationClip(name); }
+        internal AnimationState(string name) { clip = new AnimationClip(name); }
     }
 }

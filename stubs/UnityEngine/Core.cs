@@ -82,7 +82,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.AddCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName)
 		{
-			MethodInfo m = Messages.Find(GetType(), methodName);
+			MethodInfo m = Messages.Find(GetType(), methodName, 0);
 			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			return Engine.AddCoroutine(this, (IEnumerator)m.Invoke(this, null));
 		}
@@ -297,24 +297,25 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> cache = new Dictionary<string, MethodInfo>();
 		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-		internal static MethodInfo Find(Type type, string name)
+		/// <summary>The overload that takes `arity` parameters (0 or 1).</summary>
+		internal static MethodInfo Find(Type type, string name, int arity)
 		{
-			string key = type.FullName + ":" + name;
+			string key = type.FullName + ":" + name + ":" + arity;
 			MethodInfo m;
 			if (cache.TryGetValue(key, out m)) return m;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (MethodInfo candidate in t.GetMethods(Flags))
-					if (candidate.Name == name && candidate.GetParameters().Length <= 1 && !candidate.IsGenericMethod) { m = candidate; break; }
+					if (candidate.Name == name && candidate.GetParameters().Length == arity && !candidate.IsGenericMethod) { m = candidate; break; }
 			cache[key] = m;
 			return m;
 		}
 
-		internal static bool Has(MonoBehaviour mb, string name) { return Find(mb.GetType(), name) != null; }
+		internal static bool Has(MonoBehaviour mb, string name) { return Find(mb.GetType(), name, 0) != null; }
 
 		/// <summary>An exception thrown by the message is logged with its type and message, and the game goes on.</summary>
 		internal static void Send(MonoBehaviour mb, string name, object arg)
 		{
-			MethodInfo m = Find(mb.GetType(), name);
+			MethodInfo m = arg != null ? Find(mb.GetType(), name, 1) ?? Find(mb.GetType(), name, 0) : Find(mb.GetType(), name, 0);
 			if (m == null) return;
 			try
 			{

@@ -54,6 +54,7 @@ namespace UnityEngine
 			try { sceneBuilders[index](); }
 			finally { loading = false; }
 			foreach (GameObject g in objects.ToArray()) if (g.transform.parent == null) Refresh(g);
+			RunDestroys();
 			foreach (MonoBehaviour mb in LiveBehaviours()) Messages.Send(mb, "OnLevelWasLoaded", index);
 		}
 
