@@ -171,6 +171,7 @@ public class Player : MonoBehaviour
     void On_JoystickMoveEnd(MovingJoystick move)
     {
         pressLeft = pressRight = false;
+        inputLeft = inputRight = 0;
         inputState = 0;
     }
 
