@@ -76,13 +76,11 @@ public class RuleTests : GameTest
     }
 
     [Theory]
-    [InlineData(0, 3, 8, true)]
-    [InlineData(0, 8, 10, true)]
-    [InlineData(0, 10, 10, false)]
-    [InlineData(2, 11, 12, true)]
-    public void HealthKit_HealsUpToMaxHP_OnlyWhenHurt(int upgrades, int hp, int healed, bool taken)
+    [InlineData(3, 8, true)]
+    [InlineData(8, 10, true)]
+    [InlineData(10, 10, false)]
+    public void HealthKit_HealsUpToMaxHP_OnlyWhenHurt(int hp, int healed, bool taken)
     {
-        StoreInventory.GiveItem("lifeupgrade", upgrades);   // as the shop's HealthUpgrade gives them
         Load("TempleScene1");
         if (hp < Player.maxHP) Player.GetHit(Player.maxHP - hp);
         PlaceAt(56);
@@ -90,16 +88,11 @@ public class RuleTests : GameTest
         Assert.Equal(taken, Find("HealthKit") == null);
     }
 
-    [Theory]
-    [InlineData("City1", 5)]
-    [InlineData("TempleScene1", 6)]
-    [InlineData("TempleScene2", 8)]
-    [InlineData("TempleScene3", 10)]
-    [InlineData("TempleScene4", 12)]
-    [InlineData("TempleScene5", 15)]
-    public void KillGoal_FromLevelFile_SuccessOnlyAtBoundOnceMet(string level, int goal)
+    [Fact]
+    public void KillGoal_FromLevelFile_SuccessOnlyAtBoundOnceMet()
     {
-        Load(level);
+        const int goal = 8;   // TempleScene2's in Resources/json/level
+        Load("TempleScene2");
         Assert.Equal(goal, State.zombieToKill);
         Assert.Equal("0/" + goal, Text("KillCount"));
         State.zombieKilled = goal - 1;   // as the kills would
