@@ -130,7 +130,6 @@ namespace UnityEngine
 		{
 			if (activeFlag == value) return;
 			activeFlag = value;
-			if (!value) Engine.StopCoroutinesIn(this);
 			Engine.Refresh(this);
 		}
 

@@ -179,7 +179,7 @@ namespace UnityEngine
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null || mb.destroyed) continue;
 				if (live && !mb.awoken) { mb.awoken = true; Messages.Send(mb, "Awake", null); }
-				bool on = live && mb.enabled && !mb.destroyed && root.activeInHierarchy;
+				bool on = mb.enabled && root.activeInHierarchy;
 				if (on && !mb.onEnabledSent) { mb.onEnabledSent = true; Messages.Send(mb, "OnEnable", null); }
 				else if (!on && mb.onEnabledSent) { mb.onEnabledSent = false; Messages.Send(mb, "OnDisable", null); }
 			}
@@ -269,17 +269,6 @@ namespace UnityEngine
 			Routine r = new Routine { owner = owner, body = body };
 			if (Step(r)) routines.Add(r);
 			return new Coroutine();
-		}
-
-		internal static void StopCoroutinesIn(GameObject g)
-		{
-			routines.RemoveAll(r => IsUnder(r.owner.transform, g.transform));
-		}
-
-		static bool IsUnder(Transform t, Transform ancestor)
-		{
-			for (; t != null; t = t.parent) if (t == ancestor) return true;
-			return false;
 		}
 
 		/// <summary>Runs a coroutine to its next yield; false when it has ended.</summary>
