@@ -508,7 +508,8 @@ public static class Scenes
         z.layer = enemy;
         Body(z);
         ZombieBehave zb = Add<ZombieBehave>(z);
-        zb.hitbox = Box(z, 1, 2);
+        zb.hitbox = Box(z, 1, 1.6f);
+        zb.hitbox.offset = new Vector2(0, -0.2f);   // below the head, its bottom on the ground
         zb.type = type;
         zb.hitValue = 1;
         zb.mat = new Material("zombie"); zb.tex = new Texture2D("zombie skin");

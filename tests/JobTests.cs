@@ -234,6 +234,15 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void J11_Zombies_JumpingPistolShotsReachTheHead()
+    {
+        Load("TempleScene1");
+        Run("wait 2", "key up", "release up", "wait 0.03", "key x", "release x", "wait 1");   // pistol shots from jumps, at head height
+        Run("key up", "release up", "wait 0.03", "key x", "release x", "wait 0.6");
+        Assert.Contains(Engine.SceneObjects(), g => g.name == "ZombieHead" && g.GetComponent<ZombieHead>().hp == 1);
+    }
+
+    [Fact]
     public void J12_Boss_ChasesAndHitsEvery1_8s()
     {
         Load("TempleScene1");
