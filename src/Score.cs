@@ -10,7 +10,7 @@ public class Score : MonoBehaviour {
 	private int previousScore;
 	
 	void Awake(){
-		// Needs an object tagged Player with PlayerControl when the scene wakes.
+		// Needs an object tagged Player with a Player component when the scene wakes.
 		playerControl = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
 	}
 	

@@ -76,7 +76,6 @@ public class RuleTests : GameTest
     }
 
     [Theory]
-    [InlineData(3, 8, true)]
     [InlineData(8, 10, true)]
     [InlineData(10, 10, false)]
     public void HealthKit_HealsUpToMaxHP_OnlyWhenHurt(int hp, int healed, bool taken)

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-
         [System.NonSerialized] float endTime = -1f;
 
         public bool isPlaying { get { return Time.time < endTime; } }

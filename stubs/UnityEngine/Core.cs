@@ -48,13 +48,11 @@ namespace UnityEngine
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool CompareTag(string t) { return go.CompareTag(t); }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 		public Rigidbody2D rigidbody2D { get { return go.rigidbody2D; } }
 		public Renderer renderer { get { return go.renderer; } }
-		public Animation animation { get { return go.animation; } }
 		public GUIText guiText { get { return go.guiText; } }
 		public ParticleSystem particleSystem { get { return go.particleSystem; } }
 	}
@@ -77,8 +75,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvokes(this, null); }
-		public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
+		public void CancelInvoke() { Engine.CancelInvokes(this); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.AddCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName)
 		{
@@ -151,11 +148,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
-		}
 		public T GetComponent<T>()
 		{
 			foreach (Component c in components) if (!c.destroyed && c is T) return (T)(object)c;

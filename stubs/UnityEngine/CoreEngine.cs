@@ -243,9 +243,9 @@ namespace UnityEngine
 			invocations.Add(new Invocation { target = target, method = method, due = now + time, rate = rate });
 		}
 
-		internal static void CancelInvokes(MonoBehaviour target, string method)
+		internal static void CancelInvokes(MonoBehaviour target)
 		{
-			invocations.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
+			invocations.RemoveAll(i => i.target == (object)target);
 		}
 
 		/// <summary>Invokes run in scaled time and keep firing while the object is inactive.</summary>
@@ -329,13 +329,9 @@ namespace UnityEngine
 		}
 
 		static string Name(KeyCode key) { return key.ToString().ToLowerInvariant(); }
-		public static bool GetKey(string name) { return now.Contains(name); }
 		public static bool GetKeyDown(string name) { return now.Contains(name) && !before.Contains(name); }
 		public static bool GetKeyUp(string name) { return !now.Contains(name) && before.Contains(name); }
-		public static bool GetKey(KeyCode key) { return GetKey(Name(key)); }
-		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(Name(key)); }
 		public static bool GetKeyUp(KeyCode key) { return GetKeyUp(Name(key)); }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseNow; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseNow && !mouseBefore; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseNow && mouseBefore; }
 	}
@@ -420,7 +416,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
 }

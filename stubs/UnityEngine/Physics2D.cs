@@ -9,11 +9,6 @@ namespace UnityEngine
         internal static readonly Vector2 DefaultGravity = new Vector2(0f, -9.81f);
         public static Vector2 gravity = DefaultGravity;
 
-        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
-        {
-            return OverlapCircleAll(point, radius, -1, float.NegativeInfinity, float.PositiveInfinity);
-        }
-
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask)
         {
             return OverlapCircleAll(point, radius, layerMask, float.NegativeInfinity, float.PositiveInfinity);

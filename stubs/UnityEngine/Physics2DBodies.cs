@@ -71,12 +71,10 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; private set; }
-        public GameObject gameObject { get; private set; }
 
         internal Collision2D(Collider2D other)
         {
             collider = other;
-            gameObject = other.gameObject;
         }
     }
 }
