@@ -16,6 +16,7 @@ public class Score : MonoBehaviour {
 	
 	
 	void Update(){
+		score = StateManager.score;				// The points that Health awards on a kill.
 		guiText.text = "Score: " + score;			//Display the score via the GUIText.
 		// Taunts once per score change, not once per point.
 		if(previousScore != score)				//If the score has changed...

@@ -286,7 +286,6 @@ public class JobTests : GameTest
         Wait(0.1f);
         Assert.Equal(100, Ui("LifeSprite").width);
         Assert.Equal("Health: 5", Get<GUIText>("UIHealth").text);
-        Assert.Equal("Score: 0", Get<GUIText>("ScoreShadow").text);
         Hold("right", 0.7f);
         Wait(0.4f);
         Assert.Equal("machine3", Ui("WeaponIcon").spriteName);
@@ -302,6 +301,20 @@ public class JobTests : GameTest
         Wait(0.3f);
         Assert.True(State.arrow.activeSelf);
         Assert.Equal("6/6", Text("KillCount"));
+    }
+
+    [Fact]
+    public void J14_Score_ShowsThePointsOfKills_AndTaunts()
+    {
+        Load("TempleScene1");
+        int score = StateManager.score;
+        Wait(2.2f);
+        for (int i = 0; i < 10 && State.zombieKilled < 2; i++) Run("key space", "wait 0.15", "release space", "wait 0.15");   // pistol shots
+        Assert.Equal("2/6", Text("KillCount"));
+        Assert.Equal(score + 200, StateManager.score);
+        Assert.Equal("Score: " + StateManager.score, Get<GUIText>("Score").text);
+        Assert.Equal("Score: " + StateManager.score, Get<GUIText>("ScoreShadow").text);
+        Assert.True(Player.tauntSound.isPlaying);
     }
 
     [Fact]
