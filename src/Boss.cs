@@ -230,7 +230,7 @@ public class Boss : MonoBehaviour
 					}
 				}
 				zombiePos = transform.position.x;
-				if (transform.position.x > endPos || transform.position.x < initPos) {
+				if (transform.position.x < endPos || transform.position.x > initPos) {
 					rigidbody2D.velocity = new Vector2 (-rigidbody2D.velocity.x, rigidbody2D.velocity.y);
 				}
 			} else {

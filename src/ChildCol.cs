@@ -34,9 +34,9 @@ public class ChildCol : MonoBehaviour
 				zombieB.onGround = false;
 
                 zombieB.rigidbody2D.gravityScale = 1;
-				// Abs(vx)/vx is the sign of the horizontal speed. This gives a small push of 2 per
-				// unit of mass that way, and a lift of 600 per unit of mass.
-				zombieB.rigidbody2D.AddForce (new Vector2 (2 * Mathf.Abs(zombieB.rigidbody2D.velocity.x)/zombieB.rigidbody2D.velocity.x* zombieB.rigidbody2D.mass, 600 * zombieB.rigidbody2D.mass));
+				// Sign(vx) is the sign of the horizontal speed (+1 when standing). This gives a small
+				// push of 2 per unit of mass that way, and a lift of 600 per unit of mass.
+				zombieB.rigidbody2D.AddForce (new Vector2 (2 * Mathf.Sign(zombieB.rigidbody2D.velocity.x)* zombieB.rigidbody2D.mass, 600 * zombieB.rigidbody2D.mass));
 				zombieB.onJump = true;
 				
 			} else {

@@ -37,9 +37,9 @@ public class ChildColBoss : MonoBehaviour
             }
             zombieB.onGround = false;
             zombieB.rigidbody2D.gravityScale = 1f;
-            // The x push is 20 × mass in the sign of the current x velocity: mass 2 moving left
-            // gives (-40, 1500).
-            zombieB.rigidbody2D.AddForce (new Vector2 (20f * Mathf.Abs (zombieB.rigidbody2D.velocity.x) / zombieB.rigidbody2D.velocity.x * zombieB.rigidbody2D.mass, 750f * zombieB.rigidbody2D.mass));
+            // The x push is 20 × mass in the sign of the current x velocity (+1 when standing):
+            // mass 2 moving left gives (-40, 1500).
+            zombieB.rigidbody2D.AddForce (new Vector2 (20f * Mathf.Sign (zombieB.rigidbody2D.velocity.x) * zombieB.rigidbody2D.mass, 750f * zombieB.rigidbody2D.mass));
 
             zombieB.onJump = true;
         }

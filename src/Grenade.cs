@@ -80,9 +80,6 @@ public class Grenade : MonoBehaviour
                 // chain reaction tnt
             } else if (grenadeHookObject [i].tag == "Drum" && gameObject.name.Contains ("grenade")) {
                 grenadeHookObject [i].GetComponent<Drum> ().Explode ();
-                // The loop ends at the first drum; colliders listed after it take no damage from
-                // this blast.
-                break;
             }
         }
 
@@ -114,15 +111,14 @@ public class Grenade : MonoBehaviour
 
     void OnTriggerEnter2D (Collider2D collider)
     {
-        if (collider.CompareTag ("Zombie") || collider.CompareTag ("ZombieHead")) {
-            hitZombie = true;
-            Blust ();
-        }
         if (collider.CompareTag ("ground")) {
             grenadeAudio.Play();
         }
-        // A molotov blows up on any trigger it enters, ground included.
-        if (isMolotov) {
+        // A molotov blows up once on any trigger it enters, ground included.
+        if (collider.CompareTag ("Zombie") || collider.CompareTag ("ZombieHead")) {
+            hitZombie = true;
+            Blust ();
+        } else if (isMolotov) {
             Blust ();
         }
     }

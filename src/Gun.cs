@@ -30,6 +30,12 @@ public class Gun : MonoBehaviour
         EasyButton.On_ButtonUp += new EasyButton.ButtonUpHandler (On_ButtonUp);
     }
 
+    void OnDestroy ()
+    {
+        EasyButton.On_ButtonDown -= On_ButtonDown;
+        EasyButton.On_ButtonUp -= On_ButtonUp;
+    }
+
     void On_ButtonDown (string buttonName)
     {
         if (buttonName == "Fire") {
@@ -77,7 +83,7 @@ public class Gun : MonoBehaviour
         case 1:
             float angle = 0;
             if (isRandom)
-                angle = Random.Range (0, 5) - 2.5f;
+                angle = Random.Range (0, 5f) - 2.5f;
             // Rotation is mirrored by facing so a left shot tilts the same way on screen.
             Rigidbody2D roc = Instantiate (rocket, transform.position, Quaternion.Euler (new Vector3 (0, 0, angle * facing))) as Rigidbody2D;
             // 0.017453292 turns degrees into radians; speed 20 at 1.5 degrees gives about (19.99,
@@ -90,7 +96,7 @@ public class Gun : MonoBehaviour
             for (int i = 0; i < 2; i++) {
                 float Ang;
                 if (isRandom)
-                    Ang = Random.Range (0, 5) - 2.5f;
+                    Ang = Random.Range (0, 5f) - 2.5f;
                 else
                     Ang = 0 - i;
                 Rigidbody2D roc2 = Instantiate (rocket, transform.position, Quaternion.Euler (new Vector3 (0, 0, Ang * facing))) as Rigidbody2D;
@@ -102,9 +108,9 @@ public class Gun : MonoBehaviour
         case 3:
             float tempAngle = 0;
             if (isRandom)
-                tempAngle = Random.Range (0, 5) - 2.5f;
+                tempAngle = Random.Range (0, 5f) - 2.5f;
             // bullet position
-            Vector3 temp = transform.localPosition;
+            Vector3 temp = transform.position;
 
             temp.x = temp.x + 10;
             // Height jitter is ±0.15 units.
@@ -119,7 +125,7 @@ public class Gun : MonoBehaviour
                 float Ang = 0;
 
                 if (isRandom)
-                    Ang = Random.Range (0, 5) - 2.5f;
+                    Ang = Random.Range (0, 5f) - 2.5f;
                 else
                     Ang = 2 - i;
                 // bullet position

@@ -69,7 +69,7 @@ public class Health : MonoBehaviour {
 	{
 		//health bar render 
 		healthBar.material.color =  Color.Lerp( Color.green, Color.red, 1 - (hp/(float)initHP) );
-		healthBar.transform.localScale = new Vector3((healthScale.x * (hp/(float)initHP)), 1,1 );
+		healthBar.transform.localScale = new Vector3((healthScale.x * (hp/(float)initHP)), healthScale.y, healthScale.z );
 	}
 
 	public void Hurt( int hitValue = 1, Vector3 pos = new Vector3() )

@@ -92,15 +92,15 @@ public class LevelManager : MonoBehaviour {
 			{
 				mat[i].color = new Color(1,1,1,1);
 			}
-
-			// MaxLevelNum matches the levelNames count, 8 here.
-			PlayerPrefs.SetInt("MaxLevelNum", levelNames.Count );
-
-			PlayerPrefs.SetInt ("CurrentLevelNum", 0);
-
-
-			//display the version num
-			ln.text = "WIP: v1.1"; 
 		}
+
+		// MaxLevelNum matches the levelNames count, 8 here.
+		PlayerPrefs.SetInt("MaxLevelNum", levelNames.Count );
+
+		PlayerPrefs.SetInt ("CurrentLevelNum", 0);
+
+
+		//display the version num
+		ln.text = "WIP: v1.1"; 
 	}
 }

@@ -6,7 +6,8 @@ public class MakeDark : MonoBehaviour {
 	void Start () {
 
 		// Tints this sprite black when the scene's LevelManager marks a dark level.
-		LevelManager lm =	GameObject.Find ("LevelManager").GetComponent <LevelManager>();
+		GameObject lmObject = GameObject.Find ("LevelManager");
+		LevelManager lm = lmObject != null ? lmObject.GetComponent <LevelManager>() : null;
 		if( lm != null )
 		{
 			if( lm.isDarkLevel == true ) 

@@ -12,6 +12,7 @@ public class ParalaxScrolling : MonoBehaviour
 	void Start () 
     {
         mainCamera = GameObject.Find("Main Camera").GetComponent<Transform>().parent;
+        prevPos = mainCamera.position;
         GetComponent<ParalaxScrolling>().enabled = false;
         GetComponent<ParalaxScrolling>().enabled = true;
 

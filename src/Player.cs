@@ -142,6 +142,16 @@ public class Player : MonoBehaviour
         }
     }
 
+    // The Easy Touch events are static: a destroyed player lets go of them.
+    void OnDestroy()
+    {
+        EasyButton.On_ButtonDown -= HandleOn_ButtonDown;
+        EasyButton.On_ButtonUp -= HandleOn_ButtonUp;
+
+        EasyJoystick.On_JoystickMove -= On_JoystickMove;
+        EasyJoystick.On_JoystickMoveEnd -= On_JoystickMoveEnd;
+    }
+
     void HandleOn_ButtonUp(string buttonName)
     {
         if (buttonName == "Fire")
@@ -218,7 +228,7 @@ public class Player : MonoBehaviour
             if(state.ToString().Contains("walk"))
              anim[state.ToString() + "_" + currentWeapon].speed = 1.2f;
 
-            if(state.ToString().Contains("bazooka"))
+            if(currentWeapon == WeaponType.bazooka)
                 anim[state.ToString() + "_" + currentWeapon].speed = 0.75f;
 
             currentAnimName = state.ToString() + "_" + currentWeapon;

@@ -14,7 +14,8 @@ public class Remover : MonoBehaviour {
 			// Camera follow is stopped before the player is destroyed so nothing keeps tracking a
 			// missing target. CameraShake moved it to the camera's parent.
 			GameObject.FindGameObjectWithTag ("MainCamera").transform.parent.GetComponent<CameraFollow>().enabled = false;
-			if (GameObject.FindGameObjectWithTag ("HealthBar").activeSelf) {
+			// Find sees only an active health bar.
+			if (GameObject.FindGameObjectWithTag ("HealthBar") != null) {
 				GameObject.FindGameObjectWithTag ("HealthBar").SetActive(false);
 			}
 			Instantiate(splash,col.transform.position,transform.rotation);

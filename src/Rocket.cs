@@ -42,9 +42,13 @@ public class Rocket : MonoBehaviour {
 			myCircle.SetActive(false);    
 		}
 	}
+	// A rocket taken from the pool again may explode again.
+	void OnEnable(){
+		isExplode = false;
+	}
 	void OnExplode(){
 		if (isExplode) return;
-		isExplode = false;
+		isExplode = true;
 		CancelInvoke();
 		myExplosion.SetActive(true);
 		myExplosion.transform.position = transform.position;
@@ -92,7 +96,6 @@ public class Rocket : MonoBehaviour {
 		if (col.tag == "Enemy") {
 			col.gameObject.GetComponent<Health>().Hurt();
 			OnExplode();
-			ObjectManager.instance.RecycleRocket (gameObject);
 		} else if (col.tag == "Zombie" || col.tag == "ZombieHead" || col.tag == "Drum") {
 			OnExplode();
 		} else if(col.tag=="BombPickup") {
@@ -102,10 +105,8 @@ public class Rocket : MonoBehaviour {
 			Destroy(gameObject);
 		} else if(col.tag == "Bound") {
 			OnExplode ();
-			ObjectManager.instance.RecycleRocket (gameObject);
 		} else if(col.tag == "ground") {
 			OnExplode();
-			ObjectManager.instance.RecycleRocket (gameObject);
 		}
 	}
 }

@@ -73,10 +73,14 @@ public class Weapon : MonoBehaviour {
 		bulletNumList = new int[]{-10, 48, -10, -10, 12 , 12, 12 };
 		player = transform.root.GetComponent <Player>();
 		burst = 0;
-		// Handlers are added each time Awake runs and are never removed here.
+		// Handlers are added each time Awake runs and removed in OnDestroy.
 		EasyButton.On_ButtonDown += On_ButtonDown;
 		EasyButton.On_ButtonUp += On_ButtonUp;
 		weaponMat.mainTexture = weaponTex[weapontexNum];
+	}
+	void OnDestroy(){
+		EasyButton.On_ButtonDown -= On_ButtonDown;
+		EasyButton.On_ButtonUp -= On_ButtonUp;
 	}
 	/// <summary>
 	/// Throws a pooled grenade at 45 degrees toward the facing side; it detonates 2 seconds later.
@@ -170,12 +174,14 @@ public class Weapon : MonoBehaviour {
 				bulletNumber = bulletNumList[(int)weapon];
 				currentWeaponSound = machineAudio;
 				break;
-			// Chainsaw and hammer neither save nor load ammo, so bulletNumber keeps the previous
-			// weapon's value while they are held.
+			// Chainsaw and hammer save and load ammo too (-10, unlimited), so the previous weapon's
+			// count is kept for it.
 			case Player.WeaponType.chainsaw:
 				rate = 2f;
 				isAutomatic = false;
 				bulletType = 0;
+				bulletNumList[(int)myWeapon] = bulletNumber;
+				bulletNumber = bulletNumList[(int)weapon];
 				break;
 			case Player.WeaponType.bazooka:
 				rate = 0.5f;
@@ -188,6 +194,8 @@ public class Weapon : MonoBehaviour {
 				rate = 0.7f;
 				isAutomatic = false;
 				bulletType = 0;
+				bulletNumList[(int)myWeapon] = bulletNumber;
+				bulletNumber = bulletNumList[(int)weapon];
 				break;
 			case Player.WeaponType.laser:
 			rate = 0.03f;
@@ -422,7 +430,7 @@ public class Weapon : MonoBehaviour {
 			currentWeaponSound.Play();
 			Vector3 _initPos7 = transform.position;
 			// Each beam segment spawns 4 to 5 units ahead, with up to ±0.15 vertical jitter.
-			_initPos7.x += 4f * dir + Random.Range(0f, 1f);
+			_initPos7.x += (4f + Random.Range(0f, 1f)) * dir;
 			_initPos7.y += Random.Range(0f, .3f) - 0.15f;
 			Rigidbody2D bulletObj7 = (Rigidbody2D)Instantiate(laserbeam, _initPos7, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
 			bulletObj7.gameObject.transform.localScale = new Vector3(bulletObj7.gameObject.transform.localScale.x * tempSpeed / speed, bulletObj7.gameObject.transform.localScale.y, bulletObj7.gameObject.transform.localScale.z);

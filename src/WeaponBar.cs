@@ -33,8 +33,12 @@ public class WeaponBar : MonoBehaviour {
 			print(( "bar siize" + barSize));
 		weaponSlotIconAct[0].gameObject.SetActive(true);
 		weaponSlotList[0] = 1;
-		InvokeRepeating("CheckInput", 0.2f, 0.02f);
 		
+	}
+
+	// The swap key is read every frame, as its key-down lasts a single frame.
+	void Update(){
+		CheckInput();
 	}
 
 		private void CheckInput(){		
@@ -50,8 +54,9 @@ public class WeaponBar : MonoBehaviour {
 		// is not the current slot; with only one owned slot nothing changes.
 		for(int i = currentSlot ; i < 5 + currentSlot ; i ++){
 			if(weaponSlotList[i%5] == 1 && i%5 != currentSlot){
-				SetActiveWeapon(i%5);
+				// Equipped first, so SetActiveWeapon checks the ammo of the new weapon.
 				ChangeWeapon(i%5);
+				SetActiveWeapon(i%5);
 				break;
 			}
 		}

@@ -171,6 +171,19 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void J08_Shoot_ARocketAtTheBoundGoesBackToThePoolOnce()
+    {
+        Load("TempleScene1");
+        PlaceAt(30);   // the bazooka
+        PlaceAt(134);
+        Wait(0.5f);
+        Press("space");
+        Assert.NotNull(Find("rocket0"));
+        Assert.True(WaitFor(() => Find("rocket0") == null, 1));   // blasted at the bound
+        Assert.Equal(7, Enumerable.Range(0, 7).Select(i => ObjectManager.instance.GetRocket()).Distinct().Count());
+    }
+
+    [Fact]
     public void J09_Grenades_ThrowBlastCountAndPickUp()
     {
         Load("TempleScene1");
@@ -184,10 +197,9 @@ public class JobTests : GameTest
         GameObject nade = Find("grenade0");
         Wait(1.8f);
         Assert.True(nade.activeSelf);
-        Wait(0.4f);
-        Assert.False(nade.activeSelf);   // blasted, back in the pool
+        Assert.True(WaitFor(() => !nade.activeSelf, 0.4f));   // blasted, back in the pool
+        Assert.Equal(2, State.zombieKilled);   // by the blast itself, the drum listed first or not
         Assert.Null(Find("Drum"));       // set off
-        Assert.Equal(2, State.zombieKilled);
         Wait(0.3f);
         Assert.Equal(100 / 255f, Ui("GrenadeIcon2").color.a, 3);
         PlaceAt(5);
@@ -231,6 +243,34 @@ public class JobTests : GameTest
         Assert.NotNull(Find("explode0"));          // pooled body parts
         Assert.NotNull(Find("blood explode0"));
         Assert.Equal(1, Count("Zombie(Clone)") + Count("ZombieStroller(Clone)"));
+    }
+
+    [Fact]
+    public void J10_Pickups_AmmoKeptAcrossTheChainsaw()
+    {
+        Load("TempleScene1");
+        PlaceAt(4);   // the machine gun
+        Wait(1);      // in its slot
+        Run("key space", "wait 0.3", "release space");
+        int ammo = Weapon.bulletNumber;
+        Assert.InRange(ammo, 40, 47);
+        PlaceAt(50);   // the chainsaw
+        Wait(0.4f);
+        Run("click WeaponBar", "click WeaponBar");   // the pistol, then the machine gun
+        Assert.Equal(Player.WeaponType.machine, Player.currentWeapon);
+        Assert.Equal(ammo, Weapon.bulletNumber);
+    }
+
+    [Fact]
+    public void J11_Zombies_StrollerFarFromThePlayerWalksOn()
+    {
+        Load("TempleScene1");
+        Wait(2.2f);    // the first wave, at x 12
+        PlaceAt(60);   // over 30 units away
+        Transform stroller = Find("ZombieStroller(Clone)").transform;
+        float x = stroller.position.x;
+        Wait(0.5f);
+        Assert.True(Mathf.Abs(stroller.position.x - x) > 1);   // it does not turn about every step
     }
 
     [Fact]
@@ -301,6 +341,19 @@ public class JobTests : GameTest
         Wait(0.3f);
         Assert.True(State.arrow.activeSelf);
         Assert.Equal("6/6", Text("KillCount"));
+    }
+
+    [Fact]
+    public void J14_WeaponBar_EveryPressOfCSwaps()
+    {
+        Load("TempleScene1");
+        Hold("right", 0.7f);   // the machine gun
+        Wait(0.4f);            // in its slot
+        for (int i = 0; i < 6; i++)
+        {
+            Press("c");
+            Assert.Equal(i % 2 == 0 ? Player.WeaponType.pistol : Player.WeaponType.machine, Player.currentWeapon);
+        }
     }
 
     [Fact]
