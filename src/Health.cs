@@ -36,6 +36,8 @@ public class Health : MonoBehaviour {
 
 	GameObject bExplo;
 
+	// Set by the killing hit, so hits that land in the same frame do not kill again.
+	bool dead;
 
 
 	void Start () {
@@ -112,8 +114,9 @@ public class Health : MonoBehaviour {
 
 		// On death: award 100 score, place pooled effects, record the position, shake the camera,
 		// count the kill, then destroy.
-		if( hp <= 0 )
+		if( hp <= 0 && !dead )
 		{
+			dead = true;
 			StateManager.score += 100; 
 
 			bExplo = ObjectManager.instance.GetBloodExplosion();

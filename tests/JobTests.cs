@@ -274,6 +274,21 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void J11_Zombies_ShotgunPelletsCountEachKillOnce()
+    {
+        Load("TempleScene1");
+        PlaceAt(26);   // the shotgun
+        Wait(0.5f);
+        PlaceAt(9);
+        Wait(1.4f);    // the first wave, two zombies, is here
+        int score = StateManager.score;
+        for (int i = 0; i < 4; i++) Run("key space", "release space", "wait 0.5");
+        Assert.Equal(0, Count("Zombie(Clone)") + Count("ZombieStroller(Clone)"));
+        Assert.Equal(2, State.zombieKilled);
+        Assert.Equal(score + 200, StateManager.score);
+    }
+
+    [Fact]
     public void J11_Zombies_JumpingPistolShotsReachTheHead()
     {
         Load("TempleScene1");
