@@ -86,9 +86,9 @@ public class Gun : MonoBehaviour
                 angle = Random.Range (0, 5f) - 2.5f;
             // Rotation is mirrored by facing so a left shot tilts the same way on screen.
             Rigidbody2D roc = Instantiate (rocket, transform.position, Quaternion.Euler (new Vector3 (0, 0, angle * facing))) as Rigidbody2D;
-            // 0.017453292 turns degrees into radians; speed 20 at 1.5 degrees gives about (19.99,
-            // 0.52), with y the same in both facings.
-            roc.velocity = new Vector2 (moveDir * Mathf.Cos (0.017453292f * angle), (Mathf.Sin (0.017453292f * angle) * Mathf.Abs (moveDir)));
+            // Mathf.Deg2Rad turns degrees into radians; speed 20 at 1.5 degrees gives about
+            // (19.99, 0.52), with y the same in both facings.
+            roc.velocity = new Vector2 (moveDir * Mathf.Cos (Mathf.Deg2Rad * angle), (Mathf.Sin (Mathf.Deg2Rad * angle) * Mathf.Abs (moveDir)));
 
             break;
         // double bullet
@@ -101,7 +101,7 @@ public class Gun : MonoBehaviour
                     Ang = 0 - i;
                 Rigidbody2D roc2 = Instantiate (rocket, transform.position, Quaternion.Euler (new Vector3 (0, 0, Ang * facing))) as Rigidbody2D;
 
-                roc2.velocity = new Vector2 (moveDir * Mathf.Cos (0.017453292f * Ang), Mathf.Sin (0.017453292f * Ang) * Mathf.Abs (moveDir));
+                roc2.velocity = new Vector2 (moveDir * Mathf.Cos (Mathf.Deg2Rad * Ang), Mathf.Sin (Mathf.Deg2Rad * Ang) * Mathf.Abs (moveDir));
             }
             break;
         // smg
@@ -116,7 +116,7 @@ public class Gun : MonoBehaviour
             // Height jitter is ±0.15 units.
             temp.y = temp.y + Random.Range (0, 0.3f) - 0.15f;
             Rigidbody2D roc3 = Instantiate (rocket, temp, Quaternion.Euler (new Vector3 (0, 0, tempAngle * facing))) as Rigidbody2D;
-            roc3.velocity = new Vector2 (moveDir * Mathf.Cos (0.017453292f * tempAngle), (Mathf.Sin (0.017453292f * tempAngle) * Mathf.Abs (moveDir)));
+            roc3.velocity = new Vector2 (moveDir * Mathf.Cos (Mathf.Deg2Rad * tempAngle), (Mathf.Sin (Mathf.Deg2Rad * tempAngle) * Mathf.Abs (moveDir)));
 
             break;
         // shot gun
@@ -136,7 +136,7 @@ public class Gun : MonoBehaviour
                 shotPos.y = shotPos.y + Random.Range (0, 0.3f) - 0.15f;
                 Rigidbody2D roc4 = Instantiate (rocket, shotPos, Quaternion.Euler (new Vector3 (0, 0, Ang * facing))) as Rigidbody2D;
 
-                roc4.velocity = new Vector2 (moveDir * Mathf.Cos (0.017453292f * Ang), Mathf.Sin (0.017453292f * Ang) * Mathf.Abs (moveDir));
+                roc4.velocity = new Vector2 (moveDir * Mathf.Cos (Mathf.Deg2Rad * Ang), Mathf.Sin (Mathf.Deg2Rad * Ang) * Mathf.Abs (moveDir));
             }
             break;
         }
