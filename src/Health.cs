@@ -70,8 +70,8 @@ public class Health : MonoBehaviour {
 	public void UpdateHealthBar()
 	{
 		//health bar render 
-		healthBar.material.color =  Color.Lerp( Color.green, Color.red, 1 - (hp/(float)initHP) );
-		healthBar.transform.localScale = new Vector3((healthScale.x * (hp/(float)initHP)), healthScale.y, healthScale.z );
+		healthBar.material.color =  Color.Lerp( Color.green, Color.red, 1 - (hp/initHP) );
+		healthBar.transform.localScale = new Vector3((healthScale.x * (hp/initHP)), healthScale.y, healthScale.z );
 	}
 
 	public void Hurt( int hitValue = 1, Vector3 pos = new Vector3() )

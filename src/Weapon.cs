@@ -306,7 +306,7 @@ public class Weapon : MonoBehaviour {
 			Vector3 _initPos1 = transform.position;
 			_initPos1.x += 1f * dir;
 			_initPos1.y += 0.1f;
-			Rigidbody2D bulletObj = (Rigidbody2D)Instantiate(bullet, _initPos1, Quaternion.Euler(new Vector3(0, 0, baseAngle1 * dir))) as Rigidbody2D;
+			Rigidbody2D bulletObj = Instantiate(bullet, _initPos1, Quaternion.Euler(new Vector3(0, 0, baseAngle1 * dir))) as Rigidbody2D;
 			// Velocity follows the same angle as the rotation; the y part uses |tempSpeed| so the
 			// angle is not flipped twice when facing left.
 			bulletObj.velocity = new Vector2(tempSpeed * Mathf.Cos(Mathf.PI /180f* baseAngle1  ), Mathf.Sin(Mathf.PI /180f* baseAngle1)* Mathf.Abs( tempSpeed));
@@ -327,7 +327,7 @@ public class Weapon : MonoBehaviour {
 				Vector3 _initPos2 = transform.position;
 				_initPos2.x += 0.3f * dir;
 				_initPos2.y += 0;
-				Rigidbody2D bulletObj2 = (Rigidbody2D)Instantiate(bullet, _initPos2, Quaternion.Euler(new Vector3(0, 0, baseAngle2 * dir))) as Rigidbody2D;
+				Rigidbody2D bulletObj2 = Instantiate(bullet, _initPos2, Quaternion.Euler(new Vector3(0, 0, baseAngle2 * dir))) as Rigidbody2D;
 				bulletObj2.velocity = new Vector2(tempSpeed * Mathf.Cos(Mathf.PI /180f* baseAngle2), Mathf.Sin(Mathf.PI /180f* baseAngle2) * Mathf.Abs( tempSpeed));
 			}
 			break;
@@ -343,7 +343,7 @@ public class Weapon : MonoBehaviour {
 			Vector3 _initPos3 = transform.position;
 			_initPos3.x += 4f * dir;
 			_initPos3.y += 0;
-			Rigidbody2D bulletObj3 = (Rigidbody2D)Instantiate(bullet, _initPos3, Quaternion.Euler(new Vector3(0, 0, baseAngle3 * dir))) as Rigidbody2D;
+			Rigidbody2D bulletObj3 = Instantiate(bullet, _initPos3, Quaternion.Euler(new Vector3(0, 0, baseAngle3 * dir))) as Rigidbody2D;
 			bulletObj3.velocity = new Vector2(tempSpeed * Mathf.Cos(Mathf.PI /180f* baseAngle3), Mathf.Sin(Mathf.PI /180f* baseAngle3) * Mathf.Abs( tempSpeed));
 			bulletObj3.transform.localScale = new Vector3(2f,1f,1f);
 			// Ammo is used only once per shot, after the bullet spawns; at zero the weapon falls
@@ -376,7 +376,7 @@ public class Weapon : MonoBehaviour {
 				Vector3 _initPos4 = transform.position;
 				_initPos4.x += 0.3f * dir;
 				_initPos4.y += 0;
-				Rigidbody2D bulletObj4 = (Rigidbody2D)Instantiate(bullet, _initPos4, Quaternion.Euler(new Vector3(0, 0, baseAngle4 * dir))) as Rigidbody2D;
+				Rigidbody2D bulletObj4 = Instantiate(bullet, _initPos4, Quaternion.Euler(new Vector3(0, 0, baseAngle4 * dir))) as Rigidbody2D;
 				bulletObj4.velocity = new Vector2(tempSpeed * Mathf.Cos(Mathf.PI /180f* baseAngle4), Mathf.Sin(Mathf.PI /180f* baseAngle4) * Mathf.Abs( tempSpeed));
 			}
 			bulletNumber--;
@@ -400,7 +400,7 @@ public class Weapon : MonoBehaviour {
 				Vector3 _initPos5 = transform.position;
 				_initPos5.x += 3f * dir;
 				_initPos5.y += 0;
-				Rigidbody2D bulletObj5 = (Rigidbody2D)Instantiate(bullet, _initPos5, Quaternion.Euler(new Vector3(0, 0, baseAngle5 * dir))) as Rigidbody2D;
+				Rigidbody2D bulletObj5 = Instantiate(bullet, _initPos5, Quaternion.Euler(new Vector3(0, 0, baseAngle5 * dir))) as Rigidbody2D;
 				bulletObj5.velocity = new Vector2(tempSpeed * Mathf.Cos(Mathf.PI /180f* baseAngle5), Mathf.Sin(Mathf.PI /180f* baseAngle5) * Mathf.Abs( tempSpeed));
 			}
 			bulletNumber--;
@@ -432,7 +432,7 @@ public class Weapon : MonoBehaviour {
 			// Each beam segment spawns 4 to 5 units ahead, with up to ±0.15 vertical jitter.
 			_initPos7.x += (4f + Random.Range(0f, 1f)) * dir;
 			_initPos7.y += Random.Range(0f, .3f) - 0.15f;
-			Rigidbody2D bulletObj7 = (Rigidbody2D)Instantiate(laserbeam, _initPos7, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+			Rigidbody2D bulletObj7 = Instantiate(laserbeam, _initPos7, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
 			bulletObj7.gameObject.transform.localScale = new Vector3(bulletObj7.gameObject.transform.localScale.x * tempSpeed / speed, bulletObj7.gameObject.transform.localScale.y, bulletObj7.gameObject.transform.localScale.z);
 			bulletNumber--;
 			if( bulletNumber <=0){
