@@ -197,7 +197,6 @@ public class Boss : MonoBehaviour
 				// Reached only within 4 units horizontally. The boss stops and begins attacking
 				// after 0.3 s, but only if the player is also within 13 units vertically.
 				if (Mathf.Abs (player.transform.position.y - transform.position.y) < 13) {
-					Vector3 localtoP = player.transform.InverseTransformPoint (transform.position);
 					if (!isAttacking) {
 						rigidbody2D.velocity = new Vector2 (0, rigidbody2D.velocity.y);
 						isAttacking = true;

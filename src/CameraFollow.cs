@@ -20,12 +20,6 @@ public class CameraFollow : MonoBehaviour
 
 		gradient = new Gradient();
 
-		GradientColorKey c1 = new GradientColorKey(new Color(0, 0, 0.7f), 0);
-		GradientColorKey c2 = new GradientColorKey(new Color(1, 1, 0), 1);
-		GradientAlphaKey c3 = new GradientAlphaKey(1, 0);
-		GradientAlphaKey c4 = new GradientAlphaKey(1, 1);
-
-
 		GradientColorKey[] gck1 = new GradientColorKey[2];
 		gck1[0].color = Color.blue;
 		gck1[1].color = Color.red;

@@ -33,14 +33,13 @@ public class ExplodeBodyPart : MonoBehaviour
         }
         // spawn sreen blood
         myScreenBlood.SetActive (true);
-        GameObject go = myScreenBlood;
-        go.transform.position = new Vector3 (transform.position.x, transform.position.y + 1, transform.position.z);
+        myScreenBlood.transform.position = new Vector3 (transform.position.x, transform.position.y + 1, transform.position.z);
         // Parented to the camera so the blood stays on screen, then lifted 7 more units.
-        go.transform.parent = Camera.main.transform;
-        go.transform.position = new Vector3 (go.transform.position.x, go.transform.position.y + 7, go.transform.position.z);
+        myScreenBlood.transform.parent = Camera.main.transform;
+        myScreenBlood.transform.position = new Vector3 (myScreenBlood.transform.position.x, myScreenBlood.transform.position.y + 7, myScreenBlood.transform.position.z);
         // (1..9 % 3) + 1 gives 1 to 3, so screenBloodTest needs at least 4 entries and entry 0 is
         // never picked.
-        go.GetComponent<SpriteRenderer> ().sprite = screenBloodTest [Random.Range (1, 10) % 3 + 1];
+        myScreenBlood.GetComponent<SpriteRenderer> ().sprite = screenBloodTest [Random.Range (1, 10) % 3 + 1];
         // Integer range gives 5 to 9 whole seconds.
         float time = Random.Range (5, 10);
         Invoke ("Clean", time);

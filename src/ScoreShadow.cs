@@ -6,9 +6,7 @@ public class ScoreShadow : MonoBehaviour {
 	/// Places this shadow text just below and in front of the copied GUIText.
 	/// </summary>
 	private void Awake(){
-		Vector3 temp = transform.position;
-		temp = new Vector3(guiCopy.transform.position.x, guiCopy.transform.position.y-0.005f , guiCopy.transform.position.z-1);
-		transform.position = temp;
+		transform.position = new Vector3(guiCopy.transform.position.x, guiCopy.transform.position.y-0.005f , guiCopy.transform.position.z-1);
 	}
 	
 	void Update(){

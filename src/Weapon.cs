@@ -225,7 +225,6 @@ public class Weapon : MonoBehaviour {
 		Collider2D[] arr = Physics2D.OverlapCircleAll(new Vector2(transform.parent.transform.position.x + 2f * tempSpeed / speed, transform.parent.transform.position.y), 3.3f, mask, 
 		                                              float.NegativeInfinity, float.PositiveInfinity);
 		for(int i = 0; i < arr.Length; i ++){
-			Quaternion v = Quaternion.Euler(0, 0, (Random.Range(0f, 360f)));
 			if(arr[i].tag == "Zombie"){
 				(arr[i].gameObject.GetComponent<Health>()).Hurt(2 , new Vector3(0,0,0));
 			}

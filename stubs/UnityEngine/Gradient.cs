@@ -4,15 +4,11 @@ namespace UnityEngine
     public struct GradientColorKey
     {
         public Color color;
-
-        public GradientColorKey(Color col, float time) { color = col; }
     }
 
     public struct GradientAlphaKey
     {
         public float alpha;
-
-        public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; }
     }
 
     public class Gradient
