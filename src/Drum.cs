@@ -8,7 +8,7 @@ public class Drum : MonoBehaviour
     /// <summary>
     /// Set once, so explosions and enter/exit in one frame can trigger only one explosion.
     /// </summary>
-    private bool isDec;
+    private bool exploded;
     
     void Start ()
     {
@@ -17,10 +17,10 @@ public class Drum : MonoBehaviour
 
     public  void Explode()
     {
-        if (isDec) {
+        if (exploded) {
             return;
         }
-        isDec = true;
+        exploded = true;
         GameObject tnt = ObjectManager.instance.GetTnt ();
         tnt.transform.position = transform.position;
         tnt.GetComponent<Grenade> ().InvokeBlust (0.1f);

@@ -125,8 +125,8 @@ public class Health : MonoBehaviour {
 			Invoke ("RecycleBlood",2);
 
 
-			GameObject my = ObjectManager.instance.GetExplode();
-			my.transform.position = transform.position;
+			GameObject explode = ObjectManager.instance.GetExplode();
+			explode.transform.position = transform.position;
 
 
 			StateManager.currentDieEnemyPosition = transform.position;

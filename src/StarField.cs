@@ -14,7 +14,7 @@ public class StarField : MonoBehaviour {
 	private GameObject[] starList;
 	private int starCount;
 	
-	Stack<int> test;
+	Stack<int> hiddenStar;
 	
 	// Use this for initialization
 	void Start () {
@@ -28,8 +28,8 @@ public class StarField : MonoBehaviour {
 		starList = new GameObject[starCount];
 
 		// Holds only the hidden star's index; starting at 0 gives ChangeStar a valid first index.
-		test = new Stack<int>();
-		test.Push(0);
+		hiddenStar = new Stack<int>();
+		hiddenStar.Push(0);
 		
 		
 		for(int i = 0; i < starCount; i++) {
@@ -46,9 +46,9 @@ public class StarField : MonoBehaviour {
 
 	private void ChangeStar () {
 			
-			starList[test.Peek()].SetActive(true);
-			test.Pop();
-			test.Push(Random.Range(0, starCount));
-			starList[test.Peek()].SetActive(false);
+			starList[hiddenStar.Peek()].SetActive(true);
+			hiddenStar.Pop();
+			hiddenStar.Push(Random.Range(0, starCount));
+			starList[hiddenStar.Peek()].SetActive(false);
 	}
 }
