@@ -91,8 +91,8 @@ public class Player : MonoBehaviour
 
 
     /// <summary>
-    /// Indexed by (int)WeaponType, so it must follow the enum order. Machine gives 48 and shotgun
-    /// 6. A new weapon type needs an entry here.
+    /// Indexed by (int)WeaponType, so it must follow the enum order. Machine gives 48, shotgun 12
+    /// and bazooka 6. A new weapon type needs an entry here.
     /// </summary>
     private int[] bulletNumList = {-10, 48, -10, -10, 12, 6, 12}; 
 

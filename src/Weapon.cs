@@ -445,7 +445,7 @@ public class Weapon : MonoBehaviour {
 
 
 	/// <summary>
-	/// shiftY is added to x and shiftX to y, whatever the names say.
+	/// shiftX is added to the spark's x; shiftY is not used.
 	/// </summary>
 	void ShowSpark(float shiftY = 0, float shiftX = 0, float scaleX = 1f){
 		GameObject obj = (GameObject) Instantiate(spark);
