@@ -377,10 +377,7 @@ public static class Scenes
         Boss boss = Add<Boss>(bossGo);
         boss.hitbox = Box(bossGo, 1.5f, 3);
         boss.hitValue = 3;
-        boss.mat = new Material("boss"); boss.tex = new Texture2D("boss skin");
-        boss.boss = Make("boss", 0, 0, bossGo.transform);
-        Add<Animation>(boss.boss);
-        Art(boss.boss, "boss", 1f, boss.mat);
+        Skin(boss, "boss");
         GameObject bossFeet = Make("ChildColBoss", 0, -1.5f, bossGo.transform);
         Box(bossFeet, 1.2f, 0.2f, true);
         Add<ChildColBoss>(bossFeet);
@@ -512,10 +509,7 @@ public static class Scenes
         zb.hitbox.offset = new Vector2(0, -0.2f);   // below the head, its bottom on the ground
         zb.type = type;
         zb.hitValue = 1;
-        zb.mat = new Material("zombie"); zb.tex = new Texture2D("zombie skin");
-        zb.boss = Make("zombie", 0, 0, z.transform);
-        Add<Animation>(zb.boss);
-        Art(zb.boss, "zombie", 1f, zb.mat);
+        Skin(zb, "zombie");
         GameObject feet = Make("ChildCol", 0, -1f, z.transform);
         Box(feet, 0.8f, 0.2f, true);
         Add<ChildCol>(feet);
@@ -529,6 +523,15 @@ public static class Scenes
         h.blood = blood;
         h.healthBar = Art(Make("ZombieHealthBar", 0, 1.4f, z.transform), "health bar");
         return z;
+    }
+
+    // The animated body of a zombie or the boss: a child named after it, drawn with its own skin.
+    static void Skin(Boss b, string name)
+    {
+        b.mat = new Material(name); b.tex = new Texture2D(name + " skin");
+        b.boss = Make(name, 0, 0, b.transform);
+        Add<Animation>(b.boss);
+        Art(b.boss, name, 1f, b.mat);
     }
 
     static GameObject Pick(string name, float x, string tag, GameObject effect)
